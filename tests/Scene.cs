@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +30,18 @@ static class Scene
 	{
 		Make ("Main Camera", typeof (Camera)).tag = "MainCamera";
 	}
+
+	/// <summary>Sets a field as a scene would, public or [SerializeField] private.</summary>
+	public static void Set (object target, string field, object value)
+	{
+		target.GetType ().GetField (field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue (target, value);
+	}
+
+	public static SpriteRenderer Renderer (string name) => GameObject.Find (name).GetComponent<SpriteRenderer> ();
+
+	public static bool ButtonOn (string name) => GameObject.Find (name).GetComponent<tk2dButton> ().enabled;
+
+	public static Vector3 At (string name) => GameObject.Find (name).transform.position;
 
 	/// <summary>The LoadingScene scene: one object with the LoadingScene behaviour.</summary>
 	public static void AddLoadingScene ()
