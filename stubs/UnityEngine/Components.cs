@@ -28,7 +28,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public bool isPlaying;
 		/// <summary>Every clip given to PlayOneShot, in order.</summary>
@@ -61,7 +61,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-	public class Image : Behaviour
+	public class Image : Component
 	{
 		public Color color = Color.white;
 	}

@@ -80,7 +80,7 @@ namespace UnityEngine
 		public static void LoadLevel (int index) => Host.Load (index.ToString ());
 	}
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public float aspect;
 
