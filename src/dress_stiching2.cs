@@ -64,7 +64,8 @@ public class dress_stiching2 : MonoBehaviour {
 		// 1.7 s at 60 fps.
 		if (iron_ch) {
 						Debug.Log ("Both");
-						GameObject.Find ("shading").gameObject.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, reverse_am);
+						Color tint = c_color[GameManager.Instance.colr - 1];
+						GameObject.Find ("shading").gameObject.GetComponent<SpriteRenderer> ().color = new Color (tint.r, tint.g, tint.b, reverse_am);
 						reverse_am -= 0.01f;
 			// Checked with <= rather than == because repeated 0.01 subtractions are not exact in
 			// float.

@@ -40,6 +40,7 @@ public class TailoringTests : HostTest
 			Host.Frame ();
 		}
 		Assert.True (Scene.Renderer ("shading").color.a < 0.02f);
+		Assert.Equal ((Color)scene.clothColours [GameManager.Instance.colr - 1] with { a = Scene.Renderer ("shading").color.a }, Scene.Renderer ("shading").color);
 		Assert.False (iron.GetComponent<AudioSource> ().isPlaying || Find ("Steam").GetComponent<ParticleSystem> ().isPlaying);
 		Assert.True (Scene.ButtonOn ("chalk_btn"));
 		Assert.True (scene.Pointer ("white_circle").activeSelf && scene.Pointer ("chalk_pointer").activeSelf);
