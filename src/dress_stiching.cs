@@ -107,6 +107,7 @@ public class dress_stiching : MonoBehaviour {
 	public IEnumerator ironOnScreen(){
 		GameObject.Find ("iron_btn").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("Hit_03").GetComponent<ParticleSystem> ().Play ();
+		GameObject.Find ("iron_btn").GetComponent<tk2dButton> ().enabled = false;
 		iron_pointer.SetActive (false);
 		iTween.MoveTo (GameObject.Find ("press1"), iTween.Hash ("y", 0.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		// The press1 overlay is held on screen for 4 seconds before it slides back up to y 4.54.
@@ -114,13 +115,11 @@ public class dress_stiching : MonoBehaviour {
 		yield return new WaitForSeconds (4f);
 		iTween.MoveTo (GameObject.Find ("press1"), iTween.Hash ("y", 4.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		iTween.MoveTo (GameObject.Find ("iron"), iTween.Hash ("x", 3.11f, "y", -4.56f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
-		// The iron button is disabled only after the 4-second wait, so a tap during the overlay
-		// can start this coroutine again.
-		GameObject.Find ("iron_btn").GetComponent<tk2dButton> ().enabled = false;
 	}
 	public IEnumerator chalkOnScreen(){
 		GameObject.Find ("chalk_btn").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("Hit_03_1").GetComponent<ParticleSystem> ().Play ();
+		GameObject.Find ("chalk_btn").GetComponent<tk2dButton> ().enabled = false;
 		iTween.MoveTo (GameObject.Find ("outline1"), iTween.Hash ("y", 0.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds (4f);
 		iTween.MoveTo (GameObject.Find ("outline1"), iTween.Hash ("y", 4.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
@@ -128,7 +127,6 @@ public class dress_stiching : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("chalk"), iTween.Hash ("x", -2.17f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 		// chalk_pointer_1 is shown, but no code here hides it; another script has to clear it.
 		chalk_pointer_1.SetActive (true);
-		GameObject.Find ("chalk_btn").GetComponent<tk2dButton> ().enabled = false;
 	}
 	public IEnumerator cissorOnScreen(){
 		GameObject.Find ("Hit_03_2").GetComponent<ParticleSystem> ().Play ();

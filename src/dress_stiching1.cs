@@ -108,30 +108,30 @@ public class dress_stiching1 : MonoBehaviour
     {
         GameObject.Find("iron_btn").GetComponent<AudioSource>().Play();
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("iron_btn").GetComponent<tk2dButton>().enabled = false;
         iron_pointer.SetActive(false);
         iTween.MoveTo(GameObject.Find("press2"), iTween.Hash("y", 0.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         // The prompt stays on screen for the 4 seconds, minus the 1 second slide in.
         yield return new WaitForSeconds(4f);
         iTween.MoveTo(GameObject.Find("press2"), iTween.Hash("y", 4.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         iTween.MoveTo(GameObject.Find("iron"), iTween.Hash("x", 3.11f, "y", -4.56f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
-        GameObject.Find("iron_btn").GetComponent<tk2dButton>().enabled = false;
 
     }
     /// <summary>
-    /// Same pattern as ironOnScreen, using the outline2 prompt. The chalk button is disabled only
-    /// after the 4 second wait.
+    /// Same pattern as ironOnScreen, using the outline2 prompt. The chalk button is disabled at
+    /// once, so a second tap cannot start this again.
     /// </summary>
     public IEnumerator chalkOnScreen()
     {
         GameObject.Find("chalk_btn").GetComponent<AudioSource>().Play();
         GameObject.Find("Hit_03_1").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("chalk_btn").GetComponent<tk2dButton>().enabled = false;
         iTween.MoveTo(GameObject.Find("outline2"), iTween.Hash("y", 0.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(4f);
         iTween.MoveTo(GameObject.Find("outline2"), iTween.Hash("y", 4.54f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
         chalk_pointer.SetActive(false);
         iTween.MoveTo(GameObject.Find("chalk"), iTween.Hash("x", -2.17f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
         chalk_pointer_1.SetActive(true);
-        GameObject.Find("chalk_btn").GetComponent<tk2dButton>().enabled = false;
 
     }
     /// <summary>

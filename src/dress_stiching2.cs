@@ -122,6 +122,7 @@ public class dress_stiching2 : MonoBehaviour {
 	public IEnumerator ironOnScreen(){																							// resposible for making iron appear screen
 		GameObject.Find ("iron_btn").GetComponent<AudioSource>().Play();
 		GameObject.Find ("Hit_03").GetComponent<ParticleSystem>().Play();
+		GameObject.Find ("iron_btn").GetComponent<tk2dButton> ().enabled = false;
 		iron_pointer.SetActive(false);
 		iTween.MoveTo (GameObject.Find ("press3"), iTween.Hash ("y", 0.54f, "time", 1.0f, "easetype", iTween.EaseType.linear,"islocal", true));
 		yield return new WaitForSeconds (4.0f);	
@@ -131,7 +132,6 @@ public class dress_stiching2 : MonoBehaviour {
 		// The iron's collider is enabled only after its 1 s move ends, so it cannot be grabbed
 		// mid-tween.
 		GameObject.Find("iron").GetComponent<BoxCollider>().enabled=true;	
-		GameObject.Find ("iron_btn").GetComponent<tk2dButton> ().enabled = false;
 	}
 
 	/// <summary>
@@ -140,6 +140,7 @@ public class dress_stiching2 : MonoBehaviour {
 	public IEnumerator chalkOnScreen(){																						// resposible for making chalk appear on the screen
 		GameObject.Find ("chalk_btn").GetComponent<AudioSource>().Play();
 		GameObject.Find ("Hit_03_1").GetComponent<ParticleSystem>().Play();
+		GameObject.Find ("chalk_btn").GetComponent<tk2dButton> ().enabled = false;
 		iTween.MoveTo (GameObject.Find ("outline3"), iTween.Hash ("y", 0.54f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds (4.0f);
 		iTween.MoveTo (GameObject.Find ("outline3"), iTween.Hash ("y", 4.54f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
@@ -148,7 +149,6 @@ public class dress_stiching2 : MonoBehaviour {
 		yield return new WaitForSeconds (1.0f);	
 		GameObject.Find("chalk").GetComponent<BoxCollider>().enabled=true;	
 		chalk_pointer_1.SetActive(true);	
-		GameObject.Find ("chalk_btn").GetComponent<tk2dButton> ().enabled = false;
 	}
 
 	public IEnumerator cissorOnScreen(){																						// For appearing scissors on screen
