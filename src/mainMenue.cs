@@ -8,7 +8,7 @@ public class mainMenue : MonoBehaviour {
         Camera.main.aspect = 1.5f;
         
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BannerTop);
-        iTween.RotateBy(GameObject.Find("play_button"), iTween.Hash("z", -50.00f * Time.deltaTime, "time", 5f, "easetype", iTween.EaseType.linear, "isisolated", true));
+        iTween.RotateBy(GameObject.Find("play_button"), iTween.Hash("z", -50.00f / 60f, "time", 5f, "easetype", iTween.EaseType.linear, "isisolated", true));
 
     }
 	
