@@ -102,7 +102,7 @@ public class dress_stiching1 : MonoBehaviour
     }
     /// <summary>
     /// Shows the press2 prompt for 4 seconds, then moves the iron into reach. The iron button is
-    /// only disabled at the end, so a second press during the wait starts another run.
+    /// disabled at once, so a second press during the wait cannot start another run.
     /// </summary>
     public IEnumerator ironOnScreen()
     {

@@ -9,7 +9,7 @@ namespace UnityEngine
 		internal static double now;
 
 		public static float time => (float)now;
-		public static float deltaTime => 1f / 60;
+		internal static float deltaTime => 1f / 60;
 	}
 
 	public static class Input
