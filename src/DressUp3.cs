@@ -34,7 +34,7 @@ public class DressUp3
 		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomCenter);
 		// colr counts from 1: colr 1 picks dress_color[0]. A colr of 0 or above the array length
 		// throws.
-		GameObject.Find ("shape_1").GetComponent<SpriteRenderer> ().color = (Color)dress_color [GameManager.Instance.colr - 1];
+		GameObject.Find ("shape_1").GetComponent<SpriteRenderer> ().color = dress_color [GameManager.Instance.colr - 1];
 		iTween.MoveTo (GameObject.Find ("dressUp"), iTween.Hash ("y", 0.48, "time", 1.0f, "easetype", iTween.EaseType.linear));
 		// The dressUp object slides in to y 0.48 over 1 s, stays about 3 s, then slides out to y
 		// 4.
