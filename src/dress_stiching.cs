@@ -58,7 +58,7 @@ public class dress_stiching : MonoBehaviour {
 			// frames. That is roughly 1.7 seconds at 60 fps, and the time changes with frame rate
 			// because deltaTime is not used.
 			Color tint = c_color [GameManager.Instance.colr-1];
-			GameObject.Find ("shading").gameObject.GetComponent<SpriteRenderer> ().color = new Color (tint.r, tint.g, tint.b, reverse_am);
+			GameObject.Find ("shading").GetComponent<SpriteRenderer> ().color = new Color (tint.r, tint.g, tint.b, reverse_am);
 			reverse_am -= 0.01f;
 			// This block runs once. Clearing iron_ch stops the fade, and the next Update skips the
 			// whole branch.

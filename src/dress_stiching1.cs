@@ -45,7 +45,7 @@ public class dress_stiching1 : MonoBehaviour
             // Fades the shading from its cloth colour to transparent while iron_ch is set. At 0.01 per
             // frame it takes 100 frames, so the fade lasts longer at lower frame rates.
             Color tint = c_color[GameManager.Instance.colr - 1];
-            GameObject.Find("shading").gameObject.GetComponent<SpriteRenderer>().color = new Color(tint.r, tint.g, tint.b, reverse_am);
+            GameObject.Find("shading").GetComponent<SpriteRenderer>().color = new Color(tint.r, tint.g, tint.b, reverse_am);
             reverse_am -= 0.01f;
             // Runs once, because iron_ch is cleared inside; reverse_am is never reset, so setting
             // iron_ch again later finishes on the next frame.

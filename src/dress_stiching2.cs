@@ -40,7 +40,7 @@ public class dress_stiching2 : MonoBehaviour {
 	void Start () {
 		// Fixes the camera to a 3:2 aspect so the hard-coded tween positions land in the same
 		// place on every screen.
-		Camera.main.aspect = (1.5f);
+		Camera.main.aspect = 1.5f;
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
 		// The same cloth colour goes on the sample, the shading and every cut piece, so they match
 		// while the pieces are hidden one by one.
@@ -65,7 +65,7 @@ public class dress_stiching2 : MonoBehaviour {
 		if (iron_ch) {
 						Debug.Log ("Both");
 						Color tint = c_color[GameManager.Instance.colr - 1];
-						GameObject.Find ("shading").gameObject.GetComponent<SpriteRenderer> ().color = new Color (tint.r, tint.g, tint.b, reverse_am);
+						GameObject.Find ("shading").GetComponent<SpriteRenderer> ().color = new Color (tint.r, tint.g, tint.b, reverse_am);
 						reverse_am -= 0.01f;
 			// Checked with <= rather than == because repeated 0.01 subtractions are not exact in
 			// float.

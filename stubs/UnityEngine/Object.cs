@@ -47,7 +47,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 		public bool activeSelf { get; private set; } = true;
 
 		/// <summary>Only active objects are found, as in Unity.</summary>
