@@ -1,8 +1,5 @@
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Scene controller for the dress-up flow: dress, then pattern, shoes, cap, glasses, finish. Each
@@ -85,7 +82,6 @@ public class DressUp1 : MonoBehaviour
 			"easetype",
 			iTween.EaseType.linear
 		}));
-		yield break;
 	}
 
 	// Update is called once per frame
@@ -119,7 +115,6 @@ public class DressUp1 : MonoBehaviour
 		// The dress button turns off only after the wait, so it can still be pressed during the
 		// slide.
 		GameObject.Find("dress_button").GetComponent<tk2dButton>().enabled = false;
-		yield break;
 	}
 
 	/// <summary>

@@ -1,8 +1,5 @@
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Scene controller for the dress-up flow: dress, then pattern, shoes, cap, glasses, finish. Each
@@ -82,7 +79,6 @@ public class DressUp2 : MonoBehaviour
 			"easetype",
 			iTween.EaseType.linear
 		}));
-		yield break;
 	}
 
 	// Update is called once per frame
@@ -115,7 +111,6 @@ public class DressUp2 : MonoBehaviour
 		this.hand_pointer2.SetActive(true);
 		// Disabled after the wait, so presses during the slide still reach the button.
 		GameObject.Find("dress_button").GetComponent<tk2dButton>().enabled = false;
-		yield break;
 	}
 
 	/// <summary>

@@ -66,11 +66,3 @@ namespace UnityEngine.UI
 		public Color color = Color.white;
 	}
 }
-
-namespace UnityEngine.SceneManagement
-{
-	// Only imported by DressUp1; no member of it is called.
-	public static class SceneManager
-	{
-	}
-}
